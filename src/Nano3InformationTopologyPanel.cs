@@ -10,7 +10,6 @@ using ArchitectureLayer.Services;
 using GUILibraryInterfaces.FunctionalPanel;
 using ArchitectureLayer.Architecture.ParametersManager;
 using ParametersManager.Valorizations.Attributes;
-using ParametersManager.RulesManager.BusinessRules.SystemRules.VariablesLocationsRules.ContextRules;
 using Nano3InformationTopologyPanel.Properties;
 using DD.SysDev.Architecture;
 
@@ -78,7 +77,7 @@ namespace Nano3InformationTopologyPanel
         {
             InitializeComponent();
 
-            dataGridViewStructure.Rows.Add(2);
+            dataGridViewStructure.Rows.Add(3);
 
             dataGridViewStructure.Rows[0].Cells[0].Value = Resources.DeviceRowHeader;
             dataGridViewStructure.Rows[1].Cells[0].Value = Resources.ControlBoardHeader;
@@ -557,6 +556,7 @@ namespace Nano3InformationTopologyPanel
             // 
             // dataGridViewStructure
             // 
+            this.dataGridViewStructure.AllowUserToAddRows = false;
             alternatingRowsStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             alternatingRowsStyle.BackColor = Color.FromArgb(242, 242, 242);
             alternatingRowsStyle.ForeColor = SystemColors.ControlText;
