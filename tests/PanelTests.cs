@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ArchitectureLayer.Architecture;
+using ArchitectureLayer.Architecture.ParametersManager;
 using DD.SysDev.Architecture;
 using Example;
 using Xunit;
@@ -187,14 +188,14 @@ namespace Tests
         public void StandardModeHidesScopeAndPanelWritesItsSoftwareRelease()
         {
             SetDriveMode("YES");
-            rootDevice.parametersManager.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration("Drive_Current").
-                GetParameter("Drive_Identification").AddAttribute("Drive_Software Version", "0.0.0.0");
+            ParameterModel currentIdentification = rootDevice.parametersManager.GetModel("Topology").GetConfiguration("System_Current").
+                GetSubConfiguration("Drive_Current").GetParameter("Drive_Identification");
+            currentIdentification.AddAttribute("Drive_Software Version", "0.0.0.0");
             Open();
 
             Assert.False(ScopeTabShown);
             Assert.Equal("true", OscilloscopeHidden);
-            Assert.Equal(panel.SoftwareReleaseValue, rootDevice.parametersManager.GetModel("Topology").GetConfiguration("System_Current").
-                GetSubConfiguration("Drive_Current").GetParameter("Drive_Identification").GetAttribute("Drive_Software Version").AsString());
+            Assert.Equal(panel.SoftwareReleaseValue, currentIdentification.GetAttribute("Drive_Software Version").AsString());
         }
 
         [Fact]
