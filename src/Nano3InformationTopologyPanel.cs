@@ -83,7 +83,7 @@ namespace Nano3InformationTopologyPanel
             dataGridViewStructure.Rows[1].Cells[0].Value = Resources.ControlBoardHeader;
             dataGridViewStructure.Rows[2].Cells[0].Value = Resources.PowerBoardHeader;
 
-            dataGridViewStructure.ColumnWidthChanged += OnColumnWithChanged;
+            dataGridViewStructure.ColumnWidthChanged += OnColumnWidthChanged;
             dataGridViewStructure.ColumnHeadersHeightChanged += dataGridViewStructure_ColumnHeadersHeightChanged;
             dataGridViewStructure.RowHeightChanged += OnRowHeightChanged;
             labelSoftwareValue.Text = FormatSoftwareVersion();
@@ -113,16 +113,16 @@ namespace Nano3InformationTopologyPanel
             dataGridViewStructure.Height = dataGridViewStructure.ColumnHeadersHeight + newHeight;
         }
 
-        private void OnColumnWithChanged(object sender, DataGridViewColumnEventArgs e)
+        private void OnColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
-            int newWith = 0;
+            int newWidth = 0;
             for (int i = 0; i < dataGridViewStructure.Columns.Count; i++)
             {
-                newWith += dataGridViewStructure.Columns[i].Width;
+                newWidth += dataGridViewStructure.Columns[i].Width;
             }
 
-            dataGridViewStructure.Width = newWith;
-            Width = dataGridViewStructure.Left + newWith;
+            dataGridViewStructure.Width = newWidth;
+            Width = dataGridViewStructure.Left + newWidth;
         }
         #endregion
 
@@ -328,7 +328,7 @@ namespace Nano3InformationTopologyPanel
 
         #endregion
 
-        #region Propreties
+        #region Properties
 
         public String CharacteristicsLabel
         {
