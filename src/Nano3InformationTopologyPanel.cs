@@ -91,10 +91,7 @@ namespace Nano3InformationTopologyPanel
 
         private string FormatSoftwareVersion()
         {
-            string version = string.Empty;
-
-            version = this.GetType().Assembly.GetName().Version.ToString();
-            return version;
+            return this.GetType().Assembly.GetName().Version.ToString();
         }
 
         private void dataGridViewStructure_ColumnHeadersHeightChanged(object sender, EventArgs e)
