@@ -317,8 +317,8 @@ namespace Nano3InformationTopologyPanel
         {
             if (!String.IsNullOrEmpty(ver) && !ver.Contains("XX"))
             {
-                String[] find = ver.Split(new char[] { 'I', 'E' }, StringSplitOptions.RemoveEmptyEntries);
-                ver = ver.Replace(find[1], "XX");
+                String[] versionParts = ver.Split(new char[] { 'I', 'E' }, StringSplitOptions.RemoveEmptyEntries);
+                ver = ver.Replace(versionParts[1], "XX");
             }
             return ver;
         }
